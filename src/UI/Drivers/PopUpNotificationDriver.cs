@@ -5,6 +5,7 @@ using SolmeTor.Core.Presentation.Services;
 using SolmeTor.Core.Presentation.ViewControllers;
 using SolmeTor.Core.Services;
 using SolmeTor.Notification.Protocols;
+using SolmeTor.Notification.ViewControllers;
 using System.Drawing;
 
 namespace SolmeTor.Notification.UI.Drivers

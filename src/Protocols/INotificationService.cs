@@ -1,0 +1,9 @@
+using SolmeTor.Notification.Models;
+
+namespace SolmeTor.Notification.Protocols
+{
+    public interface INotificationService
+    {
+        void Notify(NotificationItem item, NotificationType type);
+    }
+}

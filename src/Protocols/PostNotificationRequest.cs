@@ -1,0 +1,9 @@
+using SolmeTor.Notification.Models;
+
+namespace SolmeTor.Notification.Protocols
+{
+    public class PostNotificationRequest
+    {
+        public NotificationItem Item { get; set; }
+    }
+}
