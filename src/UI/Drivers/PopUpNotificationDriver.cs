@@ -55,7 +55,7 @@ namespace SolmeTor.Notification.UI.Drivers
                     EnableDialogClose = true,
                     Expandable = false,
                     Resizable = true,
-                    Size = new Size(postHeight, postWidth),
+                    Size = new Size(postWidth, postHeight),
                     Title = title
                 });
 
