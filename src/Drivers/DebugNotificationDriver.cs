@@ -20,11 +20,6 @@ namespace SolmeTor.Notification.Drivers
                 return;
             }
 
-            var title = request.Item.Title;
-            var description = request.Item.Description;
-            var exception = request.Item.Exception;
-            var fullError = request.Item.FullError;
-
             // Every non-null item ends in Success, since nothing here can fail.
             DidPostNotification.Raise(this, new ResultEventArgs<PostNotificationRequest, PostNotificationResult>(request, new PostNotificationResult(ResultType.Success)));
         }

@@ -24,7 +24,6 @@ namespace SolmeTor.Notification.UI.Drivers
             var description = request.Item.Description;
             var title = request.Item.Title;
             var exception = request.Item.Exception;
-            var fullError = request.Item.FullError;
 
             var postfix = "";
             if (description != null)
