@@ -25,11 +25,11 @@ namespace SolmeTor.Notification.UI.Drivers
             var title = request.Item.Title;
             var exception = request.Item.Exception;
 
-            var postfix = "";
+            var message = "";
             if (description != null)
-                postfix = description;
+                message = description;
             if (exception != null)
-                postfix += "\nError message\n " + exception;
+                message += "\nError message\n " + exception;
 
             var popUpService = ServiceLocator.ResolveService<IPopUpService>();
             // Height grows with the description, 4 per character from a base of 180; a
@@ -46,7 +46,7 @@ namespace SolmeTor.Notification.UI.Drivers
 
             // The pop-up shows "Error" when the item has no title, while the options below still
             // pass the raw title.
-            var popUp = new PopUpErrorViewController(postfix, title ?? "Error");
+            var popUp = new PopUpErrorViewController(message, title ?? "Error");
                                                      
             popUpService.PopUp(popUp, new PopUpOptions
                 {
